@@ -583,7 +583,7 @@ public class HeroMove : MonoBehaviour
 						PlayerPrefs.SetInt("prefend3",PlayerPrefs.GetInt("prefend3")+endint3);
 						PlayerPrefs.SetInt("grenpref", MainSc.grenint);
 						PlayerPrefs.SetInt("grenpref2",MainSc.grenint2);
-						PlayerPrefs.SetInt("radint", MainSc.radint);
+						PlayerPrefs.SetInt("radpref", MainSc.radint);
 						PlayerPrefs.SetInt("ironpref", MainSc.ironint);
 						PlayerPrefs.SetInt("zlatopref", MainSc.zlatoint);
 						PlayerPrefs.SetInt("crystpref", MainSc.crystint);

@@ -27,14 +27,14 @@ public class UpperScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        UpUpdate();
+        buyMenUpdate();
     }
 
     /// <summary>
-    /// Runs only from Start, so the screen reflects resources and levels at load time, not later
-    /// changes.
+    /// Runs from Start and again when HeroMove opens the buy menu at death, so the screen reflects
+    /// the resources and levels of that moment.
     /// </summary>
-    private void UpUpdate()
+    private void buyMenUpdate()
     {
         // Reset all buttons to the affordable texture first; the checks below only switch them to
         // the greyed variant.
