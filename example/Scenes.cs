@@ -22,6 +22,7 @@ public static class Scenes
 		return g;
 	}
 
+	// The hero's dig clips (anim1, anim2) last 0.5 s, every other clip 1 s.
 	static Animation Anim(GameObject g, params string[] clips)
 	{
 		var a = g.AddComponent<Animation>();
