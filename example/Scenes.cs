@@ -118,8 +118,9 @@ public static class Scenes
 		hero.AddComponent<BoxCollider>();
 		hero.AddComponent<Rigidbody>();
 		hero.AddComponent<AudioSource>();
-		var move = hero.AddComponent<HeroMove>();
+		// MainSc loads the upgrade levels in its Start, which HeroMove's Start reads.
 		var main = hero.AddComponent<MainSc>();
+		var move = hero.AddComponent<HeroMove>();
 		cam.AddComponent<CubeMove>().myTransform = hero.transform;
 		move.NashaCamera = cam.AddComponent<Camera>();
 		move.ObjCam = cam.transform;

@@ -137,7 +137,8 @@ public class JobTests
 	[Fact]
 	public void Job09_StartOfRun()
 	{
-		Play.Start("scene1", ("updrillpref", 2));
+		Assert.Contains("kislorod: 250", Play.Start("scene1", ("updrillpref", 2), ("upkispref", 2), ("upkirkapref", 2)));
+		Assert.Equal(50, HeroMove.dopdamage);
 		HeroMove.live = 50;
 		Assert.DoesNotContain("starttxt hidden", Play.Run("startuem"));
 		HeroMove.live = HeroMove.maxlive;
