@@ -54,7 +54,7 @@ public static class Host
 		for (int i = 0; i < count && !Engine.quitRequested; i++) Engine.Frame();
 	}
 
-	// Texts by their component, shown state by object, counts by name, audio by source.
+	// Texts and images by their component, shown state by object, counts by name, audio by source.
 	static Dictionary<object, string> Snapshot()
 	{
 		var state = new Dictionary<object, string>();
@@ -66,8 +66,12 @@ public static class Host
 			var text = g.GetComponent<Text>();
 			var guiText = g.GetComponent<GUIText>();
 			var audio = g.GetComponent<AudioSource>();
+			var image = g.GetComponent<Image>();
+			var guiTexture = g.GetComponent<GUITexture>();
 			if (text != null) state[text] = text.text;
 			if (guiText != null) state[guiText] = guiText.text;
+			if (image != null && image.sprite != null) state[image] = image.sprite.name;
+			if (guiTexture != null && guiTexture.texture != null) state[guiTexture] = guiTexture.texture.name;
 			if (audio != null) state[audio] = "volume " + audio.volume + " pitch " + audio.pitch;
 		}
 		return state;
@@ -83,7 +87,7 @@ public static class Host
 		{
 			before.TryGetValue(pair.Key, out string old);
 			if (pair.Value == old || pair.Value == null || pair.Value == "") continue;
-			if (pair.Key is Text || pair.Key is GUIText)
+			if (pair.Key is Text || pair.Key is GUIText || pair.Key is Image || pair.Key is GUITexture)
 				output.AppendLine(((Component)pair.Key).name + ": " + pair.Value.Replace("\n", " / "));
 			else if (sameScene && pair.Key is GameObject g && old != null)
 				output.AppendLine(g.name + " " + pair.Value);
