@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -386,10 +385,18 @@ namespace UnityEngine
 			if (m == null && args.Length > 0) { m = Find(b.GetType(), name, 0); args = new object[0]; }
 			if (m == null) return false;
 			ParameterInfo[] ps = m.GetParameters();
-			if (ps.Length == 1 && args[0] is string s && ps[0].ParameterType != typeof(string))
-				args = new[] { Convert.ChangeType(s, ps[0].ParameterType) };
-			try { m.Invoke(b, args); }
-			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+			// As Unity does, an exception in the script is logged and the engine goes on.
+			try
+			{
+				if (ps.Length == 1 && args[0] is string s && ps[0].ParameterType != typeof(string))
+					args = new[] { Convert.ChangeType(s, ps[0].ParameterType) };
+				m.Invoke(b, args);
+			}
+			catch (Exception e)
+			{
+				if (e is TargetInvocationException t) e = t.InnerException;
+				Debug.LogError(e.GetType().Name + ": " + e.Message);
+			}
 			return true;
 		}
 

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -103,7 +102,8 @@ public class RuleTests
 	{
 		Play.Start("menu");
 		Assert.Contains("V2: 7, 999, 999, 999", Play.Run("getInfoFunc 7"));
-		Assert.Throws<FormatException>(() => Play.Run("getInfoFunc 5,x"));
+		Assert.Contains("error: FormatException: The input string 'x' was not in a correct format.", Play.Run("getInfoFunc 5,x"));
+		Assert.Contains("V2: 1, 2, 999, 999", Play.Run("getInfoFunc 1,2"));
 	}
 
 	[Fact]
