@@ -76,6 +76,10 @@ public class MainSc : MonoBehaviour {
 	public Material z4cryst;
 	public Material bzem4;
 	public Material z5zem;
+	public Material z5zoloto;
+	public Material z5iron;
+	public Material z5cryst;
+	public Material z5kis;
 	public Material bzem5;
 	public Material z6zem;
 	public Material bzem6;
@@ -224,7 +228,9 @@ public class MainSc : MonoBehaviour {
 						tekmat1 = z1zoloto;
 						tekmat2 = z2zoloto;
 						tekmat3 = z3zoloto;
+						tekmat5 = z5zoloto;
 						tekmat6 = z6zoloto;
+						tekmat7 = z6zoloto;
 					} else if ((vib == 2 && glub < sloy3) || (vib == 2 && glub > sloy7 && glub < sloy8) 
 					          || (vib == 10 && glub > sloy7 && glub < sloy8) || (vib == 11 && glub > sloy7 && glub < sloy8) || (vib == 2 && glub > sloy5 && glub < sloy7)) { // Железо
 						tekobj = prefab3;
@@ -232,6 +238,7 @@ public class MainSc : MonoBehaviour {
 						tekmat2 = z2iron;
 						tekmat3 = z3iron;
 						tekmat4 = z3iron;
+						tekmat5 = z5iron;
 						tekmat7 = z7iron;
 						tekmat6 = z6iron;
 						tekmat8 = z7iron;
@@ -241,12 +248,14 @@ public class MainSc : MonoBehaviour {
 						tekmat2 = z3cryst;
 						tekmat3 = z3cryst;
 						tekmat4 = z4cryst;
+						tekmat5 = z5cryst;
 					} else if (vib == 4 && vib2 == 2 && glub < sloy5) { // Кислород
 						tekobj = prefab5;
 						tekmat1 = z1kis;
 						tekmat2 = z2kis;
 						tekmat3 = z3kis;
 						tekmat4 = z4kis;
+						tekmat5 = z5kis;
 					} else if (vib == 5 && glub > sloy4 && glub < sloy5) { // Гранты
 						tekobj = backprefab;
 					} else if (vib == 6 && glub > sloy4 && glub < sloy5) { // Гранты

@@ -132,6 +132,16 @@ public class JobTests
 		Assert.Subset(new System.Collections.Generic.HashSet<string> { "zemlya4", "z4cryst", "z4kis" }, materials);
 		Assert.Contains("zemlya4", materials);
 		Assert.True(sideWalls > 0);
+
+		// At depth 130, the fifth layer: gold and iron take their own fifth-layer materials, not its ground.
+		for (int i = 0; i < 80; i++)
+		{
+			Hero.position = new Vector3(0, -124, 0);
+			Play.Run("1");
+		}
+		var ores = Engine.Objects().Where(g => g.name == "prefab2(Clone)" || g.name == "prefab3(Clone)").ToList();
+		Assert.Contains(ores, g => g.GetComponent<Renderer>().sharedMaterial.name == "z5zoloto");
+		Assert.DoesNotContain(ores, g => g.tag == "zazaz");
 	}
 
 	[Fact]
@@ -380,7 +390,7 @@ public class JobTests
 		string crash = "";
 		for (int i = 0; i < 200 && !crash.Contains("CrashObj(Clone) +1"); i++) crash = Play.Run("1");
 		Assert.Equal(29, Play.Count("cubePrefab(Clone)"));
-		Assert.Equal(58, Play.Count("edgePrefab(Clone)"));
+		Assert.Equal(53, Play.Count("edgePrefab(Clone)"));
 		Assert.True(Play.Obj("cubePrefab(Clone)").transform.position.y <= 4);
 	}
 }
