@@ -17,8 +17,11 @@ public class Cube : MonoBehaviour {
 
 	// Reconstruyeix els edges
 	public void Rebuild(){
-		// Each rebuild allocates a fresh array, so edge objects from an earlier build stay as
-		// children and a second call can stack a new edge over an old one.
+		// Edges from an earlier build are destroyed first, so a second call draws each open face
+		// once.
+		if (edgeObjects != null)
+			foreach (GameObject edge in edgeObjects)
+				if (edge != null) Destroy (edge);
 		edgeObjects = new GameObject[5];
 		for(int i = 0; i<5; i++){
 			// An edge is spawned only on a face whose one-unit ray hits nothing; a neighbouring
@@ -33,6 +36,8 @@ public class Cube : MonoBehaviour {
 
 
 	public  void Remove(){
+		// A cube already removed this step keeps its collider off; it is not counted again.
+		if (!GetComponent<Collider> ().enabled) return;
 		// The collider is disabled first so neighbours' rays in Rebuild no longer hit this cube
 		// and they draw the face it exposes.
 		GetComponent<Collider> ().enabled = false;
@@ -60,9 +65,9 @@ public class Cube : MonoBehaviour {
 	void Update () 
 	{
 		// Height of this cube above the player's last recorded Y; once more than 5 units above,
-		// the cube is dropped and the block count reduced.
+		// the cube is dropped and the block count reduced, unless a collision has removed it already.
 		float realPosition = transform.position.y - CubeMove.cubeY;
-		if (realPosition > 5)
+		if (realPosition > 5 && GetComponent<Collider> ().enabled)
 		{
 			Destroy (this.gameObject);
 			MainSc.countH--;
