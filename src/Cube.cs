@@ -28,7 +28,7 @@ public class Cube : MonoBehaviour {
 			// collider hides that face.
 			if(!Physics.Raycast(transform.position, edgePos[i], 1)){
 				// LookRotation of the negated offset turns the edge to face the cube's centre.
-				edgeObjects[i] = Instantiate(edgePrefab, transform.position + edgePos[i], Quaternion.LookRotation(-edgePos[i])) as GameObject;
+				edgeObjects[i] = Instantiate(edgePrefab, transform.position + edgePos[i], Quaternion.LookRotation(-edgePos[i]));
 				edgeObjects[i].transform.parent = transform;
 			}
 		}

@@ -367,7 +367,7 @@ public class MainSc : MonoBehaviour {
 						if (glub > sloy9 && glub < sloy10) {
 							countH--;
 						} else {
-							Transform al = Instantiate (tekobj, new Vector3 (x, vsegoH, 0), Quaternion.identity) as Transform;
+							Transform al = Instantiate (tekobj, new Vector3 (x, vsegoH, 0), Quaternion.identity);
 							// Blocks that end up with the fifth-layer ground material are tagged
 							// zazaz, so other scripts can tell them apart by tag.
 							if (al.tag != "zazaz"  && al.GetComponent<Renderer> ().sharedMaterial == z5zem) {
@@ -381,11 +381,11 @@ public class MainSc : MonoBehaviour {
 						// per-instance copy, so setting its colour leaves the shared prefab
 						// material unchanged.
 						if (x == -7) {
-							Transform al = Instantiate (tekobj, new Vector3 (x - 0.5f, vsegoH, 0), Quaternion.Euler (0, 270, 180)) as Transform;
+							Transform al = Instantiate (tekobj, new Vector3 (x - 0.5f, vsegoH, 0), Quaternion.Euler (0, 270, 180));
 							al.GetComponent<Renderer> ().material.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
 						} 
 						if (x == 7) {
-							Transform al = Instantiate (tekobj, new Vector3 (x + 0.5f, vsegoH, 0), Quaternion.Euler (0, 90, 180)) as Transform;
+							Transform al = Instantiate (tekobj, new Vector3 (x + 0.5f, vsegoH, 0), Quaternion.Euler (0, 90, 180));
 							al.GetComponent<Renderer> ().material.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
 							}
 					}

@@ -108,8 +108,8 @@ MainSc.countH-=1;
 
 Instantiate(MainSc.backprefab2, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z+0.5f), Quaternion.Euler(0f,0f,180f));
 // Blocks exactly at x = -7 or 7 also get a side wall facing inward, tinted opaque white.
-if (gameObject.transform.position.x == -7) {Transform backInst3 = Instantiate(MainSc.backprefab2, new Vector3(gameObject.transform.position.x-0.5f, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f,270f,180f)) as Transform; backInst3.GetComponent<Renderer>().material.color  = new Color(1F,1F,1F,1.0F);}
-if (gameObject.transform.position.x == 7) {Transform backInst2 = Instantiate(MainSc.backprefab2, new Vector3(gameObject.transform.position.x+0.5f, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f,90f,180f)) as Transform; backInst2.GetComponent<Renderer>().material.color  = new Color(1F,1F,1F,1.0F);}
+if (gameObject.transform.position.x == -7) {Transform backInst3 = Instantiate(MainSc.backprefab2, new Vector3(gameObject.transform.position.x-0.5f, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f,270f,180f)); backInst3.GetComponent<Renderer>().material.color  = new Color(1F,1F,1F,1.0F);}
+if (gameObject.transform.position.x == 7) {Transform backInst2 = Instantiate(MainSc.backprefab2, new Vector3(gameObject.transform.position.x+0.5f, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f,90f,180f)); backInst2.GetComponent<Renderer>().material.color  = new Color(1F,1F,1F,1.0F);}
 
 } else if (heal<=0) {
 
@@ -163,8 +163,8 @@ Instantiate (CrashObj, gameObject.transform.position, gameObject.transform.rotat
 ///////////////Инст задней земли
 
 Instantiate(MainSc.backprefab2, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z+0.5f), Quaternion.Euler(0f,0f,180f));
-if (gameObject.transform.position.x == -7) {Transform backInst3 = Instantiate(MainSc.backprefab2, new Vector3(gameObject.transform.position.x-0.5f, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f,270f,180f)) as Transform; backInst3.GetComponent<Renderer>().material.color  = new Color(1F,1F,1F,1.0F);}
-if (gameObject.transform.position.x == 7) {Transform backInst2 = Instantiate(MainSc.backprefab2, new Vector3(gameObject.transform.position.x+0.5f, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f,90f,180f)) as Transform; backInst2.GetComponent<Renderer>().material.color  = new Color(1F,1F,1F,1.0F);}
+if (gameObject.transform.position.x == -7) {Transform backInst3 = Instantiate(MainSc.backprefab2, new Vector3(gameObject.transform.position.x-0.5f, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f,270f,180f)); backInst3.GetComponent<Renderer>().material.color  = new Color(1F,1F,1F,1.0F);}
+if (gameObject.transform.position.x == 7) {Transform backInst2 = Instantiate(MainSc.backprefab2, new Vector3(gameObject.transform.position.x+0.5f, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f,90f,180f)); backInst2.GetComponent<Renderer>().material.color  = new Color(1F,1F,1F,1.0F);}
 
 
 
