@@ -45,7 +45,6 @@ public class HeroMove : MonoBehaviour
 
 	public Transform drill; //обьект сверла
 	public Transform kirka; // киркло
-	private string format;
 	public GameObject buymenu;
 
 	int gravsw; //для отскока от взрыва
@@ -124,7 +123,6 @@ public class HeroMove : MonoBehaviour
 	public Text testText; //объявы рекламы
 	public int timerAdTest;
 	
-	private Vector3 barVector = new Vector3(0, 0, 0);
 
 
 	public float endVis = -1; //для уточнения, какие номера должны быть видны в конце. (видны должны быть только изображния с счастливым героем)
@@ -642,12 +640,10 @@ public class HeroMove : MonoBehaviour
 					// The bar shrinks around its left edge: with start x 0 and width 2, at half
 					// oxygen the scale is 1 and the centre moves to -0.5, so the left end stays at
 					// -1.
-					barVector = new Vector3(start_x_polos - (start_width_polos - polosa.transform.localScale.x) / 2, polosa.transform.position.y, polosa.transform.position.z);
-					polosa.transform.position = barVector;
+					polosa.transform.position = new Vector3(start_x_polos - (start_width_polos - polosa.transform.localScale.x) / 2, polosa.transform.position.y, polosa.transform.position.z);
 			
 					//показываем циферки
-					format = string.Format("{0:F0}", live);
-					kislorod.text = format;
+					kislorod.text = string.Format("{0:F0}", live);
 					
 					if (chet >= 2)
 					{

@@ -183,8 +183,7 @@ public class MainSc : MonoBehaviour {
 			glub = (transform.position.y - 6) * -1; // Определение глубины
 			if (glub < 0) // обходим проблему с минусовой глубиной
 				glub = 0;
-			string s = string.Format ("{0:F0}", glub);
-			guitext.text = s;  //вывод на гуи глубины
+			guitext.text = string.Format ("{0:F0}", glub);  //вывод на гуи глубины
 			grentxt.text = grenint.ToString (); // Вывод на гуи кол-во грантов
 			grentxt2.text = grenint2.ToString (); // Вывод на гуи кол-во грантов
 			radtxt.text = radint.ToString (); // Вывод на гуи кол-во рад
