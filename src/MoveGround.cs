@@ -18,15 +18,15 @@ int dopdam;
 int vib;
 
 /// <summary>
-/// govn picks the hit source: 1 = drill, damage by block tier; 2 = flat 100; 3 = break with no
-/// loot; 5 = break with loot.
+/// hitSource picks what hit the block: 1 = pick, damage by block tier; 2 = flat 100; 3 = break
+/// with no loot; 5 = break with loot.
 /// </summary>
-void React(int govn){
+void React(int hitSource){
 
-if (govn == 1) {
-// dopdam is reread on every drill hit, so a changed HeroMove.dopdamage counts from the next hit.
+if (hitSource == 1) {
+// dopdam is reread on every pick hit, so a changed HeroMove.dopdamage counts from the next hit.
 // Reading material clones it, and Unity names the clone with " (Instance)", so the names below
-// carry that suffix. A material in none of the groups takes no drill damage.
+// carry that suffix. A material in none of the groups takes no pick damage.
 dopdam=HeroMove.dopdamage;
 //////////////////1////////////
 if (gameObject.GetComponent<Renderer>().material.name == "zemlya8 (Instance)"||gameObject.GetComponent<Renderer>().material.name == "zemlya7 (Instance)"||gameObject.GetComponent<Renderer>().material.name == "z6iron (Instance)"||gameObject.GetComponent<Renderer>().material.name == "z6zoloto (Instance)"||gameObject.GetComponent<Renderer>().material.name == "zemlya6 (Instance)"||gameObject.GetComponent<Renderer>().material.name == "zemlya1 (Instance)"||gameObject.GetComponent<Renderer>().material.name == "z1zoloto (Instance)"||gameObject.GetComponent<Renderer>().material.name == "z1iron (Instance)"||gameObject.GetComponent<Renderer>().material.name == "z1kis (Instance)") {
@@ -64,17 +64,17 @@ if (gameObject.GetComponent<Renderer>().material.name == "zemlya8 (Instance)"||g
 }
 
 }
-else if (govn == 2) {
+else if (hitSource == 2) {
  heal-=100;
 
 }
-else if (govn == 3) {
+else if (hitSource == 3) {
  // Exactly -1001 selects the no-loot branch below; -1005 fails that test and falls to the loot
  // branch.
  heal=-1001;
 
 }
-else if (govn == 5) {
+else if (hitSource == 5) {
  heal=-1005;
 
 }

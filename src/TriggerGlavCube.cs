@@ -23,7 +23,7 @@ public AudioClip snd6s;
 	public static bool stena = false;
 		void OnTriggerEnter(Collider col)
 	{
-		// Tier-based drill damage via React(1). With sound on, snd6s always plays, plus one of
+		// Tier-based pick damage via React(1). With sound on, snd6s always plays, plus one of
 		// three clips each hit.
 		if (col.gameObject.tag == "zazaz" || col.gameObject.tag == "zlato" || col.gameObject.tag == "iron" || col.gameObject.tag == "cryst" || col.gameObject.tag == "kis") {
 		if (Global.zvukda)
