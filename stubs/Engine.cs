@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): objects, components, scenes and the frame loop,
 // with the host's side (scenes registered by name, frames run, keys held, the log). Nothing is
-// rendered. The behaviour follows ../shared/ENGINE.md.
+// rendered.
 using System;
 using System.Collections;
 using System.Collections.Generic;

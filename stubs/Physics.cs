@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's physics: axis-aligned boxes (rotation ignored), rigidbodies pushed
-// out of what they hit, trigger and collision messages, and raycasts, as ../shared/ENGINE.md says.
+// out of what they hit, trigger and collision messages, and raycasts.
 using System.Collections.Generic;
 using System.Linq;
 
