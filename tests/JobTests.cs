@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of shared/JOBS.md, driven through the scenes as example/ builds them.</summary>
+/// <summary>One test a job of the game, driven through the scenes as example/ builds them.</summary>
 public class JobTests
 {
 	static Transform Hero { get { return Play.Obj("hero").transform; } }
@@ -14,7 +14,7 @@ public class JobTests
 	[InlineData("en_US.UTF-8", 2, "English")]
 	[InlineData("de_DE.UTF-8", 3, "Deutsch")]
 	[InlineData("fr_FR.UTF-8", 2, "English")]
-	public void Job01_LanguageOnFirstLaunch(string lang, int id, string label)
+	public void LanguageOnFirstLaunch(string lang, int id, string label)
 	{
 		Environment.SetEnvironmentVariable("LANG", lang);
 		Assert.Contains("langText: " + label, Play.Start("menu"));
@@ -26,7 +26,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_LanguageButton()
+	public void LanguageButton()
 	{
 		Play.Start("menu", ("LangID", 1));
 		Assert.Contains("langText: English", Play.Run("settingsClick", "langBtn"));
@@ -40,7 +40,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_MusicSwitch()
+	public void MusicSwitch()
 	{
 		Play.Start("menu", ("LangID", 2));
 		string off = Play.Run("musBtn");
@@ -53,7 +53,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_SoundSwitch()
+	public void SoundSwitch()
 	{
 		Play.Start("menu", ("LangID", 2));
 		string off = Play.Run("soundBtn", "credClick");
@@ -64,7 +64,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_StartGame()
+	public void StartGame()
 	{
 		Play.Start("menu");
 		Assert.Contains("comicsPanel shown", Play.Run("startClick"));
@@ -81,7 +81,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_CreditsAndExit()
+	public void CreditsAndExit()
 	{
 		Play.Start("menu");
 		Assert.Contains("credPanel shown", Play.Run("credClick"));
@@ -97,7 +97,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_WebPageMessage()
+	public void WebPageMessage()
 	{
 		Play.Start("menu");
 		Assert.Contains("V2: 5, 10, 3, 120", Play.Run("getInfoFunc 5,10,3,120"));
@@ -106,7 +106,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_Level()
+	public void Level()
 	{
 		string shown = Play.Start("scene1", ("daypref", 4), ("grenpref", 3), ("grenpref2", 2), ("radpref", 5), ("zlatopref", 6), ("ironpref", 7), ("crystpref", 8), ("uranpref", 9));
 		foreach (var text in new[] { "daytext: 4", "grentxt: 3", "grentxt2: 2", "radtxt: 5", "zlatotxt: 6", "irontxt: 7", "crysttxt: 8", "urantxt: 9" })
@@ -145,7 +145,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_StartOfRun()
+	public void StartOfRun()
 	{
 		Assert.Contains("kislorod: 250", Play.Start("scene1", ("updrillpref", 2), ("upkispref", 2), ("upkirkapref", 2)));
 		Assert.Equal(50, HeroMove.dopdamage);
@@ -161,7 +161,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_DiggingWithThePick()
+	public void DiggingWithThePick()
 	{
 		Play.Start("scene1");
 		string dig = Play.Run("startuem", "200");
@@ -171,7 +171,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_Moving()
+	public void Moving()
 	{
 		Play.Start("scene1");
 		Play.Run("startuem", "D 10");
@@ -192,7 +192,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_Drill()
+	public void Drill()
 	{
 		Play.Start("scene1", ("updrillpref", 3));
 		Play.Run("startuem", "250");
@@ -204,7 +204,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_GrenadeAndDynamite()
+	public void GrenadeAndDynamite()
 	{
 		Play.Start("scene1", ("grenpref", 1), ("grenpref2", 1));
 		Play.Run("startuem", "10");
@@ -221,7 +221,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_RadPowerPill()
+	public void RadPowerPill()
 	{
 		Play.Start("scene1", ("radpref", 1));
 		Assert.Contains("radeffect shown", Play.Run("startuem", "V"));
@@ -238,7 +238,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_OxygenAndDeath()
+	public void OxygenAndDeath()
 	{
 		Play.Start("scene1", ("radpref", 2), ("grenpref", 4));
 		Play.Run("startuem", "V", "500");
@@ -256,7 +256,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_BuyMenu()
+	public void BuyMenu()
 	{
 		Play.Start("scene1", ("upkirkapref", 2), ("upkispref", 1), ("zlatopref", 35), ("ironpref", 35), ("crystpref", 5), ("grenpref", 7));
 		Play.Run("startuem");
@@ -280,7 +280,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_Pause()
+	public void Pause()
 	{
 		Play.Start("scene1");
 		Play.Run("startuem", "10");
@@ -297,7 +297,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job18_Ending()
+	public void Ending()
 	{
 		Play.Start("scene1", ("daypref", 3), ("prefend1", 2));
 		Global.teklang = 2;
@@ -318,7 +318,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job19_DebugKeys()
+	public void DebugKeys()
 	{
 		Play.Start("scene1", ("grenpref", 3), ("zlatopref", 5));
 		Play.Run("startuem", "O");
@@ -330,7 +330,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job20_CameraAndCleanUp()
+	public void CameraAndCleanUp()
 	{
 		Play.Start("scene1", ("updrillpref", 3));
 		Play.Run("startuem", "850");
@@ -342,7 +342,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job21_ScreenFit()
+	public void ScreenFit()
 	{
 		Assert.Equal(new Vector2(16, 9), AspectRatio.GetAspectRatio(1280, 720));
 		Assert.Equal(new Vector2(4, 3), AspectRatio.GetAspectRatio(1024, 768));
@@ -358,7 +358,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job22_BannerAd()
+	public void BannerAd()
 	{
 		Play.Start("scene1");
 		Assert.DoesNotContain("ad shown 1", Play.Run("48"));
@@ -371,7 +371,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job23_EndingFigure()
+	public void EndingFigure()
 	{
 		Play.Start("scene1");
 		Assert.Contains("sound krik2s", Play.Run("kakara"));
@@ -382,7 +382,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job24_CubeGrid()
+	public void CubeGrid()
 	{
 		Play.Start("cubes");
 		Assert.Equal(30, Play.Count("cubePrefab(Clone)"));
